@@ -45,7 +45,7 @@ namespace DocumentLayout
 		private void Form1_Load(object sender, EventArgs e)
 		{
 			// The template path is the working directory joined with usedCertificateName, which
-			// starts with a backslash. Substring(1) strips that separator for the message.
+			// starts with a directory separator. Substring(1) strips that separator for the message.
 			string sAppPath = Directory.GetCurrentDirectory();
 			string usedCertificateFilePath = sAppPath + usedCertificateName;
 
@@ -92,6 +92,7 @@ namespace DocumentLayout
 			this.miPrevious = new ToolStripMenuItem();
 			this.miNext = new ToolStripMenuItem();
 			this.miLast = new ToolStripMenuItem();
+			this.ExitToolStripMenuItem = new ToolStripMenuItem();
 
 			this.panelMain = new Panel();
 			this.pbCertificate = new PictureBox();
@@ -112,7 +113,8 @@ namespace DocumentLayout
 				this.miFirst,
 				this.miPrevious,
 				this.miNext,
-				this.miLast});
+				this.miLast,
+				this.ExitToolStripMenuItem});
 			this.MenuStrip1.Location = new System.Drawing.Point(0, 0);
 			this.MenuStrip1.Name = "MenuStrip1";
 			this.MenuStrip1.Size = new System.Drawing.Size(998, 24);
@@ -166,6 +168,11 @@ namespace DocumentLayout
 			this.miLast.Size = new System.Drawing.Size(30, 20);
 			this.miLast.Text = ">|";
 			this.miLast.Click += this.miLast_Click;
+			//ExitToolStripMenuItem
+			this.ExitToolStripMenuItem.Name = "ExitToolStripMenuItem";
+			this.ExitToolStripMenuItem.Size = new System.Drawing.Size(71, 20);
+			this.ExitToolStripMenuItem.Text = "E&xit 離開";
+			this.ExitToolStripMenuItem.Click += this.ExitToolStripMenuItem_Click;
 			//panelMain
 			this.panelMain.Controls.Add(this.pbCertificate);
 			this.panelMain.Dock = DockStyle.Fill;
@@ -242,7 +249,7 @@ namespace DocumentLayout
 		private int m_from_page;
 		private ToolStripMenuItem miCertificateSelect;
 		private int m_to_page;
-		private string CertificateName = "\\certificate_screen_Chi-01.jpg";
+		private string CertificateName = Path.DirectorySeparatorChar + "certificate_screen_Chi-01.jpg";
 		private float fs_studentName = 85.5f;
 		private float fs_schoolName = 46.32f;
 		private float print_fs_studentName = 44.0f;
@@ -250,6 +257,7 @@ namespace DocumentLayout
 		private bool loginStatus = false;
 		private int certificate_lang = 0;
 		private ToolStripMenuItem miStudentNameForm;
+		private ToolStripMenuItem ExitToolStripMenuItem;
 
 		[DebuggerNonUserCode()]
 		public Form1()
