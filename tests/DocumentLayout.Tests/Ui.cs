@@ -56,7 +56,8 @@ namespace DocumentLayout.Tests
 
 		/// <summary>
 		/// Runs action and answers each modal dialog it opens: a message box is closed and its
-		/// text returned, a dialog with an OK button is accepted.
+		/// text returned (Mono's message box holds it in msgbox_text), a dialog with an OK button
+		/// is accepted.
 		/// </summary>
 		public static List<string> Answering(Action action)
 		{
