@@ -2,8 +2,6 @@
 // Mono's System.Data does not implement. It holds only what Form1.readExcelData calls: it reads the
 // workbook named by "Data Source=" and the sheet named in "select * from [Sheet$]" with
 // ExcelDataReader, takes the first row as column names (HDR=YES) and gives empty cells as DBNull.
-using System;
-using System.Data;
 using System.IO;
 using ExcelDataReader;
 
@@ -57,17 +55,16 @@ namespace System.Data.OleDb
 					if (reader.Name != sheetName)
 						continue;
 					DataTable table = new DataTable(sheetName);
+					if (reader.Read())
+					{
+						for (int i = 0; i < reader.FieldCount; i++)
+						{
+							string header = Convert.ToString(reader.GetValue(i));
+							table.Columns.Add(header == string.Empty ? "F" + (i + 1) : header, typeof(object));
+						}
+					}
 					while (reader.Read())
 					{
-						if (table.Columns.Count == 0)
-						{
-							for (int i = 0; i < reader.FieldCount; i++)
-							{
-								string header = Convert.ToString(reader.GetValue(i));
-								table.Columns.Add(header == string.Empty ? "F" + (i + 1) : header, typeof(object));
-							}
-							continue;
-						}
 						DataRow row = table.NewRow();
 						for (int i = 0; i < table.Columns.Count && i < reader.FieldCount; i++)
 							row[i] = reader.GetValue(i) ?? DBNull.Value;

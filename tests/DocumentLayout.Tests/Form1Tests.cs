@@ -1,9 +1,9 @@
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Threading;
-using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -59,7 +59,7 @@ namespace DocumentLayout.Tests
 				Assert.Contains("input.xls", messages[0]);
 			}
 		}
-	
+
 		[Fact]
 		public void BrowsingMovesThroughTheListAndEnablesOnlyUsefulMoves()
 		{
