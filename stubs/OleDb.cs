@@ -30,7 +30,7 @@ namespace System.Data.OleDb
 		}
 	}
 
-	public class OleDbDataAdapter
+	public class OleDbDataAdapter : IDisposable
 	{
 		private readonly string selectCommandText;
 		private readonly OleDbConnection connection;
@@ -76,6 +76,10 @@ namespace System.Data.OleDb
 				while (reader.NextResult());
 			}
 			throw new InvalidOperationException("'" + sheetName + "$' is not a valid name. Make sure that it does not include invalid characters or punctuation and that it is not too long.");
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 }

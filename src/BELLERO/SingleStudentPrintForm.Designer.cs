@@ -35,6 +35,7 @@ partial class SingleStudentPrintForm {
       //
       // miGenerate
       //
+      this.miGenerate.Enabled = false;
       this.miGenerate.Name = "miGenerate";
       this.miGenerate.Size = new System.Drawing.Size(145, 20);
       this.miGenerate.Text = "Print Certificate 列印證書";

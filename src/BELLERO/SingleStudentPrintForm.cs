@@ -158,6 +158,7 @@ namespace BELLERO
 				positionX_school_2 = e.PageBounds.Width * 0.485f;
 				positionY_school_2 = e.PageBounds.Height * 0.713f;
 			}
+			using StringFormat centerFormat = new StringFormat { Alignment = StringAlignment.Center };
 			e.Graphics.DrawImage(this.certificate, e.Graphics.VisibleClipBounds);
 
 			// A second school line is used only when schoolName2 is neither null nor empty. Null
@@ -179,11 +180,11 @@ namespace BELLERO
 			}
 			if (hasStudentName)
 			{
-				Font StudentFont = new Font(fontName, this.printStudentNameFontSize, FontStyle.Bold);
+				using Font StudentFont = new Font(fontName, this.printStudentNameFontSize, FontStyle.Bold);
 				SizeF PointFToMeasure = e.Graphics.MeasureString(Conversions.ToString(this.studentName), StudentFont);
 				// The rectangle is exactly the measured width, starting half a width left of the
 				// centre point.
-				e.Graphics.DrawString(Conversions.ToString(this.studentName), StudentFont, Brushes.Black, new RectangleF(positionX - PointFToMeasure.ToPointF().X / 2f, positionY, PointFToMeasure.ToPointF().X, PointFToMeasure.ToPointF().Y), new StringFormat { Alignment = StringAlignment.Center });
+				e.Graphics.DrawString(Conversions.ToString(this.studentName), StudentFont, Brushes.Black, new RectangleF(positionX - PointFToMeasure.ToPointF().X / 2f, positionY, PointFToMeasure.ToPointF().X, PointFToMeasure.ToPointF().Y), centerFormat);
 			}
 			if (twoSchool)
 			{
@@ -194,9 +195,9 @@ namespace BELLERO
 				}
 				if (hasSchoolName)
 				{
-					Font schoolFont = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
+					using Font schoolFont = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
 					SizeF PointFToMeasure2 = e.Graphics.MeasureString(Conversions.ToString(this.schoolName), schoolFont);
-					e.Graphics.DrawString(Conversions.ToString(this.schoolName), schoolFont, Brushes.Black, new RectangleF(positionX_school - PointFToMeasure2.ToPointF().X / 2f, positionY_school, PointFToMeasure2.ToPointF().X, PointFToMeasure2.ToPointF().Y), new StringFormat { Alignment = StringAlignment.Center });
+					e.Graphics.DrawString(Conversions.ToString(this.schoolName), schoolFont, Brushes.Black, new RectangleF(positionX_school - PointFToMeasure2.ToPointF().X / 2f, positionY_school, PointFToMeasure2.ToPointF().X, PointFToMeasure2.ToPointF().Y), centerFormat);
 				}
 				bool hasSecondSchoolName = this.schoolName2 != null;
 				if (this.schoolName2 != null)
@@ -205,9 +206,9 @@ namespace BELLERO
 				}
 				if (hasSecondSchoolName)
 				{
-					Font schoolFont3 = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
+					using Font schoolFont3 = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
 					SizeF PointFToMeasure3 = e.Graphics.MeasureString(Conversions.ToString(this.schoolName2), schoolFont3);
-					e.Graphics.DrawString(Conversions.ToString(this.schoolName2), schoolFont3, Brushes.Black, new RectangleF(positionX_school_2 - PointFToMeasure3.ToPointF().X / 2f, positionY_school_2, PointFToMeasure3.ToPointF().X, PointFToMeasure3.ToPointF().Y), new StringFormat { Alignment = StringAlignment.Center });
+					e.Graphics.DrawString(Conversions.ToString(this.schoolName2), schoolFont3, Brushes.Black, new RectangleF(positionX_school_2 - PointFToMeasure3.ToPointF().X / 2f, positionY_school_2, PointFToMeasure3.ToPointF().X, PointFToMeasure3.ToPointF().Y), centerFormat);
 					return;
 				}
 			}
@@ -220,9 +221,9 @@ namespace BELLERO
 				}
 				if (hasSchoolName)
 				{
-					Font schoolFont2 = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
+					using Font schoolFont2 = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
 					SizeF PointFToMeasure4 = e.Graphics.MeasureString(Conversions.ToString(this.schoolName), schoolFont2);
-					e.Graphics.DrawString(Conversions.ToString(this.schoolName), schoolFont2, Brushes.Black, new RectangleF(positionX_school - PointFToMeasure4.ToPointF().X / 2f, positionY_school, PointFToMeasure4.ToPointF().X, PointFToMeasure4.ToPointF().Y), new StringFormat { Alignment = StringAlignment.Center });
+					e.Graphics.DrawString(Conversions.ToString(this.schoolName), schoolFont2, Brushes.Black, new RectangleF(positionX_school - PointFToMeasure4.ToPointF().X / 2f, positionY_school, PointFToMeasure4.ToPointF().X, PointFToMeasure4.ToPointF().Y), centerFormat);
 				}
 			}
 		}
@@ -241,9 +242,9 @@ namespace BELLERO
 			}
 			// The preview bitmap is always 2362 x 1595, whatever the source image size.
 			Size NewSize = new Size(2362, 1595);
-			Image Image1 = Image.FromFile(imageName);
+			using Image Image1 = Image.FromFile(imageName);
 			Bitmap Objbitmap = new Bitmap(Image1, NewSize);
-			Graphics Objgraphic = Graphics.FromImage(Objbitmap);
+			using Graphics Objgraphic = Graphics.FromImage(Objbitmap);
 
 			string fontName = "標楷體";
 			// Positions are fractions of the source image size. For a 2362 x 1595 image, x = 2362
@@ -278,7 +279,7 @@ namespace BELLERO
 			}
 			// Text is measured with the form's screen Graphics and drawn on the bitmap. Half the
 			// measured width is taken off x so the text is centred on positionX.
-			Graphics Gh = this.CreateGraphics();
+			using Graphics Gh = this.CreateGraphics();
 
 			bool hasStudentName = this.studentName != null;
 			if (this.studentName != null)
@@ -287,7 +288,7 @@ namespace BELLERO
 			}
 			if (hasStudentName)
 			{
-				Font f_student = new Font(fontName, this.usedStudentNameFontSize, FontStyle.Bold);
+				using Font f_student = new Font(fontName, this.usedStudentNameFontSize, FontStyle.Bold);
 				SizeF PointFToMeasure = Gh.MeasureString(Conversions.ToString(this.studentName), f_student);
 				Objgraphic.DrawString(Conversions.ToString(this.studentName), f_student, Brushes.Black, positionX - PointFToMeasure.ToPointF().X / 2f, positionY);
 			}
@@ -300,12 +301,12 @@ namespace BELLERO
 				}
 				if (hasSchoolName)
 				{
-					Font f_school = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
+					using Font f_school = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
 					SizeF PointFToMeasure2 = Gh.MeasureString(Conversions.ToString(this.schoolName), f_school);
 					Objgraphic.DrawString(Conversions.ToString(this.schoolName), f_school, Brushes.Black, positionX_school - PointFToMeasure2.ToPointF().X / 2f, positionY_school);
 				}
 				// In this branch schoolName2 is known to be non-empty, so no check is needed.
-				Font f_school2 = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
+				using Font f_school2 = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
 				SizeF PointFToMeasure3 = Gh.MeasureString(Conversions.ToString(this.schoolName2), f_school2);
 				Objgraphic.DrawString(Conversions.ToString(this.schoolName2), f_school2, Brushes.Black, positionX_school_2 - PointFToMeasure3.ToPointF().X / 2f, positionY_school_2);
 			}
@@ -318,7 +319,7 @@ namespace BELLERO
 				}
 				if (hasSchoolName)
 				{
-					Font f_school3 = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
+					using Font f_school3 = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
 					SizeF PointFToMeasure4 = Gh.MeasureString(Conversions.ToString(this.schoolName), f_school3);
 					Objgraphic.DrawString(Conversions.ToString(this.schoolName), f_school3, Brushes.Black, positionX_school - PointFToMeasure4.ToPointF().X / 2f, positionY_school);
 				}

@@ -50,9 +50,12 @@ namespace DocumentLayout
 			string usedCertificateFilePath = sAppPath + usedCertificateName;
 
 			this.PrintDocument1.DefaultPageSettings.Landscape = true;
-			this.certificate = System.Drawing.Image.FromFile(usedCertificateFilePath);
-			this.certificateWidth = this.certificate.Width;
-			this.certificateHeight = this.certificate.Height;
+			if (File.Exists(usedCertificateFilePath))
+			{
+				this.certificate = System.Drawing.Image.FromFile(usedCertificateFilePath);
+				this.certificateWidth = this.certificate.Width;
+				this.certificateHeight = this.certificate.Height;
+			}
 
 			this.numberOfRecords = 0;
 			this.m_current_record = 0;
@@ -292,6 +295,7 @@ namespace DocumentLayout
 							SCHOOL_NAME_CENTER_Y2 = System.Convert.ToSingle((e.PageBounds.Height) * 0.713f);
             }
 
+			using StringFormat centerFormat = new StringFormat { Alignment = StringAlignment.Center };
 			//print background certificate.
 			e.Graphics.DrawImage(this.certificate, e.Graphics.VisibleClipBounds);
 
@@ -305,11 +309,11 @@ namespace DocumentLayout
 					b_print_schoolName2 = true;
 				if (studentName[m_current_page] != null)
 				{
-					Font prt_studentName = new Font(fontFamily, this.printStudentNameFontSize, FontStyle.Bold);
+					using Font prt_studentName = new Font(fontFamily, this.printStudentNameFontSize, FontStyle.Bold);
 					SizeF tSize = e.Graphics.MeasureString((string)studentName[m_current_page], prt_studentName);
 					// The rectangle starts half the measured width left of the centre, so the text
 					// is centred on STUDENT_NAME_CENTER_X.
-					e.Graphics.DrawString((string)studentName[m_current_page], prt_studentName, Brushes.Black, new RectangleF(STUDENT_NAME_CENTER_X - tSize.ToPointF().X / 2, STUDENT_NAME_CENTER_Y, tSize.ToPointF().X, tSize.ToPointF().Y), new StringFormat { Alignment = StringAlignment.Center });
+					e.Graphics.DrawString((string)studentName[m_current_page], prt_studentName, Brushes.Black, new RectangleF(STUDENT_NAME_CENTER_X - tSize.ToPointF().X / 2, STUDENT_NAME_CENTER_Y, tSize.ToPointF().X, tSize.ToPointF().Y), centerFormat);
 				}
 
 
@@ -317,26 +321,26 @@ namespace DocumentLayout
                 {
                     if ((schoolName[m_current_page] != null))
                     {
-                        Font prt_schoolName = new Font(fontFamily, this.printSchoolNameFontSize, FontStyle.Bold);
+                        using Font prt_schoolName = new Font(fontFamily, this.printSchoolNameFontSize, FontStyle.Bold);
                         SizeF tSize = e.Graphics.MeasureString((string)schoolName[m_current_page], prt_schoolName);
-                        e.Graphics.DrawString((string)schoolName[m_current_page], prt_schoolName, Brushes.Black, new RectangleF(SCHOOL_NAME_CENTER_X - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y, tSize.ToPointF().X, tSize.ToPointF().Y), new StringFormat { Alignment = StringAlignment.Center });
+                        e.Graphics.DrawString((string)schoolName[m_current_page], prt_schoolName, Brushes.Black, new RectangleF(SCHOOL_NAME_CENTER_X - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y, tSize.ToPointF().X, tSize.ToPointF().Y), centerFormat);
                     }
 
 
                     if ((schoolName2[m_current_page] != null))
                     {
-                        Font prt_schoolName2 = new Font(fontFamily, this.printSchoolNameFontSize, FontStyle.Bold);
+                        using Font prt_schoolName2 = new Font(fontFamily, this.printSchoolNameFontSize, FontStyle.Bold);
                         SizeF tSize = e.Graphics.MeasureString((string)schoolName2[m_current_page], prt_schoolName2);
-                        e.Graphics.DrawString((string)schoolName2[m_current_page], prt_schoolName2, Brushes.Black, new RectangleF(SCHOOL_NAME_CENTER_X2 - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y2, tSize.ToPointF().X, tSize.ToPointF().Y), new StringFormat { Alignment = StringAlignment.Center });
+                        e.Graphics.DrawString((string)schoolName2[m_current_page], prt_schoolName2, Brushes.Black, new RectangleF(SCHOOL_NAME_CENTER_X2 - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y2, tSize.ToPointF().X, tSize.ToPointF().Y), centerFormat);
                     }
                 }
                 else
                 {
                     if ((schoolName[m_current_page] != null))
                     {
-                        Font prt_schoolName = new Font(fontFamily, this.printSchoolNameFontSize, FontStyle.Bold);
+                        using Font prt_schoolName = new Font(fontFamily, this.printSchoolNameFontSize, FontStyle.Bold);
                         SizeF tSize = e.Graphics.MeasureString((string)schoolName[m_current_page], prt_schoolName);
-                        e.Graphics.DrawString((string)schoolName[m_current_page], prt_schoolName, Brushes.Black, new RectangleF(SCHOOL_NAME_CENTER_X - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y, tSize.ToPointF().X, tSize.ToPointF().Y), new StringFormat { Alignment = StringAlignment.Center });
+                        e.Graphics.DrawString((string)schoolName[m_current_page], prt_schoolName, Brushes.Black, new RectangleF(SCHOOL_NAME_CENTER_X - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y, tSize.ToPointF().X, tSize.ToPointF().Y), centerFormat);
                     }
                 }
             }
@@ -536,8 +540,8 @@ namespace DocumentLayout
 		{
 			try
 			{
-				var connection = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0; " + "Data Source=input.xls;" + "Extended Properties=\"Excel 8.0;" + "HDR=YES;\"");
-				var command = new System.Data.OleDb.OleDbDataAdapter("select * from [Sheet1$]", connection);
+				using var connection = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0; " + "Data Source=input.xls;" + "Extended Properties=\"Excel 8.0;" + "HDR=YES;\"");
+				using var command = new System.Data.OleDb.OleDbDataAdapter("select * from [Sheet1$]", connection);
 
 				System.Data.DataSet dataTable = new System.Data.DataSet();
 				command.Fill(dataTable);
@@ -650,9 +654,9 @@ namespace DocumentLayout
 				// The preview is drawn on a 2362×1595 copy of the template, while the text
 				// positions come from the size of the template loaded at startup.
 				System.Drawing.Size nsize = new System.Drawing.Size(2362, 1595);
-				var img = System.Drawing.Image.FromFile(usedCertificateFilePath);
+				using var img = System.Drawing.Image.FromFile(usedCertificateFilePath);
 				var newImage = new System.Drawing.Bitmap(img, nsize);
-				var g = System.Drawing.Graphics.FromImage(newImage);
+				using var g = System.Drawing.Graphics.FromImage(newImage);
 
 				string fontFamily = "標楷體";
 				float STUDENT_NAME_CENTER_X = (float)(certificateWidth * 0.485);
@@ -677,7 +681,7 @@ namespace DocumentLayout
 				{
 					// Text is measured with the form's screen graphics but drawn on the bitmap, so
 					// centring relies on the screen measurement.
-					System.Drawing.Graphics gform = this.CreateGraphics();
+					using System.Drawing.Graphics gform = this.CreateGraphics();
 					bool b_print_schoolname2 = false;
 
 					if (schoolName2[m_current_record] != null && (string)schoolName2[m_current_record] != string.Empty)
@@ -685,7 +689,7 @@ namespace DocumentLayout
 
 					if (studentName[m_current_record] != null)
 					{
-						Font studentNameFont = new Font(fontFamily, this.usedStudentNameFontSize, FontStyle.Bold);
+						using Font studentNameFont = new Font(fontFamily, this.usedStudentNameFontSize, FontStyle.Bold);
 						System.Drawing.SizeF tSize = gform.MeasureString((string)studentName[m_current_record], studentNameFont);
 						// The X position is the centre minus half the measured width, which
 						// centres the text horizontally at 48.5% of the template width.
@@ -697,13 +701,13 @@ namespace DocumentLayout
 
                         if (schoolName[m_current_record] != null)
                         {
-                            Font schoolNameFont = new Font(fontFamily, this.usedSchoolNameFontSize, FontStyle.Bold);
+                            using Font schoolNameFont = new Font(fontFamily, this.usedSchoolNameFontSize, FontStyle.Bold);
                             System.Drawing.SizeF tSize = gform.MeasureString((string)schoolName[m_current_record], schoolNameFont);
                             g.DrawString((string)schoolName[m_current_record], schoolNameFont, Brushes.Black, SCHOOL_NAME_CENTER_X - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y);
                         }
                         if (schoolName2[m_current_record] != null)
                         {
-                            Font schoolNameFont = new Font(fontFamily, this.usedSchoolNameFontSize, FontStyle.Bold);
+                            using Font schoolNameFont = new Font(fontFamily, this.usedSchoolNameFontSize, FontStyle.Bold);
                             System.Drawing.SizeF tSize = gform.MeasureString((string)schoolName2[m_current_record], schoolNameFont);
                             g.DrawString((string)schoolName2[m_current_record], schoolNameFont, Brushes.Black, SCHOOL_NAME_CENTER_X2 - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y2);
                         }
@@ -712,15 +716,17 @@ namespace DocumentLayout
 					{
 						if ((schoolName[m_current_record] != null))
 						{
-							Font schoolNameFont = new Font(fontFamily, this.usedSchoolNameFontSize, FontStyle.Bold);
+							using Font schoolNameFont = new Font(fontFamily, this.usedSchoolNameFontSize, FontStyle.Bold);
 							System.Drawing.SizeF tSize = gform.MeasureString((string)schoolName[m_current_record], schoolNameFont);
 							g.DrawString((string)schoolName[m_current_record], schoolNameFont, Brushes.Black, SCHOOL_NAME_CENTER_X - tSize.ToPointF().X / 2, SCHOOL_NAME_CENTER_Y);
 						}
 					}
 				}
 				// The preview shows a freshly built bitmap each time; the template file is loaded
-				// again on every call.
+				// again on every call, and the bitmap shown before is released.
+				System.Drawing.Image oldImage = pbCertificate.Image;
 				pbCertificate.Image = newImage;
+				oldImage?.Dispose();
 			}
 		}
 
@@ -932,7 +938,9 @@ namespace DocumentLayout
 	            if (certificateLang == 1)
 	              fontFamily = "Calibri";
 
-	          System.Drawing.SizeF tSize = g.MeasureString(tString, new Font(fontFamily, fontSize, FontStyle.Bold, GraphicsUnit.Point), new System.Drawing.PointF(0, 0), new StringFormat(StringFormatFlags.MeasureTrailingSpaces));
+	          using Font measureFont = new Font(fontFamily, fontSize, FontStyle.Bold, GraphicsUnit.Point);
+	          using StringFormat measureFormat = new StringFormat(StringFormatFlags.MeasureTrailingSpaces);
+	          System.Drawing.SizeF tSize = g.MeasureString(tString, measureFont, new System.Drawing.PointF(0, 0), measureFormat);
 				float result = tSize.Width;
 
 				return result;

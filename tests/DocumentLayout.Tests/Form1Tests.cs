@@ -61,6 +61,20 @@ namespace DocumentLayout.Tests
 		}
 
 		[Fact]
+		public void MissingTemplateIsShownInAMessageBox()
+		{
+			using (new WorkFolder("data/students.xls"))
+			{
+				File.Delete("certificate_screen_Chi-01.jpg");
+				Form1 form = new Form1();
+				var messages = Ui.Answering(form.Show);
+
+				Assert.Contains("certificate_screen_Chi-01.jpg does not exist!", messages);
+				Assert.True(form.Visible);
+			}
+		}
+
+		[Fact]
 		public void BrowsingMovesThroughTheListAndEnablesOnlyUsefulMoves()
 		{
 			using (new WorkFolder("data/students.xls"))
@@ -78,6 +92,7 @@ namespace DocumentLayout.Tests
 				Ui.Click(form, "miPrevious");
 				Assert.Equal("1 <<>>", State(form));
 				Assert.NotSame(second, Ui.Get<PictureBox>(form, "pbCertificate").Image);
+				Assert.Throws<System.ArgumentException>(() => second.Width);
 				Ui.Click(form, "miFirst");
 				Assert.Equal("0 ..>>", State(form));
 			}
