@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace BELLERO
 {
@@ -45,8 +44,7 @@ namespace BELLERO
 		{
 		    get
 		    {
-		        string Result = CertificateName;
-		        return Result;
+		        return this.CertificateName;
 		    }
 		    set
 		    {
@@ -58,8 +56,7 @@ namespace BELLERO
 		{
 		    get
 		    {
-		        float Result = this.fs_studentName;
-		        return Result;
+		        return this.fs_studentName;
 		    }
 		    set
 		    {
@@ -71,8 +68,7 @@ namespace BELLERO
 		{
 		    get
 		    {
-		        float Result = this.fs_schoolName;
-		        return Result;
+		        return this.fs_schoolName;
 		    }
 		    set
 		    {
@@ -84,8 +80,7 @@ namespace BELLERO
 		{
 		    get
 		    {
-		        float Result = this.print_fs_studentName;
-		        return Result;
+		        return this.print_fs_studentName;
 		    }
 		    set
 		    {
@@ -97,8 +92,7 @@ namespace BELLERO
 		{
 		    get
 		    {
-		        float Result = this.print_fs_schoolName;
-		        return Result;
+		        return this.print_fs_schoolName;
 		    }
 		    set
 		    {
@@ -110,8 +104,7 @@ namespace BELLERO
 		{
 		    get
 		    {
-		        int Result = this.certificate_lang;
-		        return Result;
+		        return this.certificate_lang;
 		    }
 		    set
 		    {
@@ -181,10 +174,10 @@ namespace BELLERO
 			if (hasStudentName)
 			{
 				using Font StudentFont = new Font(fontName, this.printStudentNameFontSize, FontStyle.Bold);
-				SizeF PointFToMeasure = e.Graphics.MeasureString(Conversions.ToString(this.studentName), StudentFont);
+				SizeF studentNameSize = e.Graphics.MeasureString(this.studentName, StudentFont);
 				// The rectangle is exactly the measured width, starting half a width left of the
 				// centre point.
-				e.Graphics.DrawString(Conversions.ToString(this.studentName), StudentFont, Brushes.Black, new RectangleF(positionX - PointFToMeasure.ToPointF().X / 2f, positionY, PointFToMeasure.ToPointF().X, PointFToMeasure.ToPointF().Y), centerFormat);
+				e.Graphics.DrawString(this.studentName, StudentFont, Brushes.Black, new RectangleF(positionX - studentNameSize.Width / 2f, positionY, studentNameSize.Width, studentNameSize.Height), centerFormat);
 			}
 			if (twoSchool)
 			{
@@ -196,8 +189,8 @@ namespace BELLERO
 				if (hasSchoolName)
 				{
 					using Font schoolFont = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
-					SizeF PointFToMeasure2 = e.Graphics.MeasureString(Conversions.ToString(this.schoolName), schoolFont);
-					e.Graphics.DrawString(Conversions.ToString(this.schoolName), schoolFont, Brushes.Black, new RectangleF(positionX_school - PointFToMeasure2.ToPointF().X / 2f, positionY_school, PointFToMeasure2.ToPointF().X, PointFToMeasure2.ToPointF().Y), centerFormat);
+					SizeF schoolNameSize = e.Graphics.MeasureString(this.schoolName, schoolFont);
+					e.Graphics.DrawString(this.schoolName, schoolFont, Brushes.Black, new RectangleF(positionX_school - schoolNameSize.Width / 2f, positionY_school, schoolNameSize.Width, schoolNameSize.Height), centerFormat);
 				}
 				bool hasSecondSchoolName = this.schoolName2 != null;
 				if (this.schoolName2 != null)
@@ -206,9 +199,9 @@ namespace BELLERO
 				}
 				if (hasSecondSchoolName)
 				{
-					using Font schoolFont3 = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
-					SizeF PointFToMeasure3 = e.Graphics.MeasureString(Conversions.ToString(this.schoolName2), schoolFont3);
-					e.Graphics.DrawString(Conversions.ToString(this.schoolName2), schoolFont3, Brushes.Black, new RectangleF(positionX_school_2 - PointFToMeasure3.ToPointF().X / 2f, positionY_school_2, PointFToMeasure3.ToPointF().X, PointFToMeasure3.ToPointF().Y), centerFormat);
+					using Font schoolFont2 = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
+					SizeF schoolName2Size = e.Graphics.MeasureString(this.schoolName2, schoolFont2);
+					e.Graphics.DrawString(this.schoolName2, schoolFont2, Brushes.Black, new RectangleF(positionX_school_2 - schoolName2Size.Width / 2f, positionY_school_2, schoolName2Size.Width, schoolName2Size.Height), centerFormat);
 					return;
 				}
 			}
@@ -221,9 +214,9 @@ namespace BELLERO
 				}
 				if (hasSchoolName)
 				{
-					using Font schoolFont2 = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
-					SizeF PointFToMeasure4 = e.Graphics.MeasureString(Conversions.ToString(this.schoolName), schoolFont2);
-					e.Graphics.DrawString(Conversions.ToString(this.schoolName), schoolFont2, Brushes.Black, new RectangleF(positionX_school - PointFToMeasure4.ToPointF().X / 2f, positionY_school, PointFToMeasure4.ToPointF().X, PointFToMeasure4.ToPointF().Y), centerFormat);
+					using Font schoolFont = new Font(fontName, this.printSchoolNameFontSize, FontStyle.Bold);
+					SizeF schoolNameSize = e.Graphics.MeasureString(this.schoolName, schoolFont);
+					e.Graphics.DrawString(this.schoolName, schoolFont, Brushes.Black, new RectangleF(positionX_school - schoolNameSize.Width / 2f, positionY_school, schoolNameSize.Width, schoolNameSize.Height), centerFormat);
 				}
 			}
 		}
@@ -242,29 +235,29 @@ namespace BELLERO
 			}
 			// The preview bitmap is always 2362 x 1595, whatever the source image size.
 			Size NewSize = new Size(2362, 1595);
-			using Image Image1 = Image.FromFile(imageName);
-			Bitmap Objbitmap = new Bitmap(Image1, NewSize);
-			using Graphics Objgraphic = Graphics.FromImage(Objbitmap);
+			using Image templateImage = Image.FromFile(imageName);
+			Bitmap previewBitmap = new Bitmap(templateImage, NewSize);
+			using Graphics previewGraphics = Graphics.FromImage(previewBitmap);
 
 			string fontName = "標楷體";
 			// Positions are fractions of the source image size. For a 2362 x 1595 image, x = 2362
 			// * 0.485 ≈ 1145.6 and y = 1595 * 0.42 ≈ 669.9.
-			float positionX = (float)((float)this.certificateWidth * 0.485f);
+			float positionX = this.certificateWidth * 0.485f;
 			float positionY = this.certificateHeight * 0.42f;
-			float positionX_school = (float)((float)this.certificateWidth * 0.485f);
+			float positionX_school = this.certificateWidth * 0.485f;
 			float positionY_school = this.certificateHeight * 0.665f;
-			float positionX_school_2 = (float)((float)this.certificateWidth * 0.485f);
+			float positionX_school_2 = this.certificateWidth * 0.485f;
 			float positionY_school_2 = this.certificateHeight * 0.715f;
 			if (this.certificateLang == 1)
 			{
 				fontName = "Calibri";
-				positionX = (float)((float)this.certificateWidth * 0.485f);
+				positionX = this.certificateWidth * 0.485f;
 				// The English preview sits slightly higher (0.415) than the Chinese one (0.42).
 				// Print uses 0.422 for both.
 				positionY = this.certificateHeight * 0.415f;
-				positionX_school = (float)((float)this.certificateWidth * 0.485f);
+				positionX_school = this.certificateWidth * 0.485f;
 				positionY_school = this.certificateHeight * 0.665f;
-				positionX_school_2 = (float)((float)this.certificateWidth * 0.485f);
+				positionX_school_2 = this.certificateWidth * 0.485f;
 				positionY_school_2 = this.certificateHeight * 0.715f;
 			}
 			bool twoSchool = false;
@@ -279,7 +272,7 @@ namespace BELLERO
 			}
 			// Text is measured with the form's screen Graphics and drawn on the bitmap. Half the
 			// measured width is taken off x so the text is centred on positionX.
-			using Graphics Gh = this.CreateGraphics();
+			using Graphics screenGraphics = this.CreateGraphics();
 
 			bool hasStudentName = this.studentName != null;
 			if (this.studentName != null)
@@ -289,8 +282,8 @@ namespace BELLERO
 			if (hasStudentName)
 			{
 				using Font f_student = new Font(fontName, this.usedStudentNameFontSize, FontStyle.Bold);
-				SizeF PointFToMeasure = Gh.MeasureString(Conversions.ToString(this.studentName), f_student);
-				Objgraphic.DrawString(Conversions.ToString(this.studentName), f_student, Brushes.Black, positionX - PointFToMeasure.ToPointF().X / 2f, positionY);
+				SizeF studentNameSize = screenGraphics.MeasureString(this.studentName, f_student);
+				previewGraphics.DrawString(this.studentName, f_student, Brushes.Black, positionX - studentNameSize.Width / 2f, positionY);
 			}
 			if (twoSchool)
 			{
@@ -302,13 +295,13 @@ namespace BELLERO
 				if (hasSchoolName)
 				{
 					using Font f_school = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
-					SizeF PointFToMeasure2 = Gh.MeasureString(Conversions.ToString(this.schoolName), f_school);
-					Objgraphic.DrawString(Conversions.ToString(this.schoolName), f_school, Brushes.Black, positionX_school - PointFToMeasure2.ToPointF().X / 2f, positionY_school);
+					SizeF schoolNameSize = screenGraphics.MeasureString(this.schoolName, f_school);
+					previewGraphics.DrawString(this.schoolName, f_school, Brushes.Black, positionX_school - schoolNameSize.Width / 2f, positionY_school);
 				}
 				// In this branch schoolName2 is known to be non-empty, so no check is needed.
 				using Font f_school2 = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
-				SizeF PointFToMeasure3 = Gh.MeasureString(Conversions.ToString(this.schoolName2), f_school2);
-				Objgraphic.DrawString(Conversions.ToString(this.schoolName2), f_school2, Brushes.Black, positionX_school_2 - PointFToMeasure3.ToPointF().X / 2f, positionY_school_2);
+				SizeF schoolName2Size = screenGraphics.MeasureString(this.schoolName2, f_school2);
+				previewGraphics.DrawString(this.schoolName2, f_school2, Brushes.Black, positionX_school_2 - schoolName2Size.Width / 2f, positionY_school_2);
 			}
 			else
 			{
@@ -319,13 +312,13 @@ namespace BELLERO
 				}
 				if (hasSchoolName)
 				{
-					using Font f_school3 = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
-					SizeF PointFToMeasure4 = Gh.MeasureString(Conversions.ToString(this.schoolName), f_school3);
-					Objgraphic.DrawString(Conversions.ToString(this.schoolName), f_school3, Brushes.Black, positionX_school - PointFToMeasure4.ToPointF().X / 2f, positionY_school);
+					using Font f_school = new Font(fontName, this.usedSchoolNameFontSize, FontStyle.Bold);
+					SizeF schoolNameSize = screenGraphics.MeasureString(this.schoolName, f_school);
+					previewGraphics.DrawString(this.schoolName, f_school, Brushes.Black, positionX_school - schoolNameSize.Width / 2f, positionY_school);
 				}
 			}
 			// The picture box now holds the bitmap that is shown.
-			this.pbCertificate.Image = Objbitmap;
+			this.pbCertificate.Image = previewBitmap;
 		}
 
 		private void miGenerate_Click(object sender, EventArgs e)
@@ -342,13 +335,10 @@ namespace BELLERO
 					this.PrintDocument1.PrinterSettings = this.pdPrint.PrinterSettings;
 					this.PrintDocument1.Print();
 				}
-				catch (Exception caughtException)
+				catch (Exception ex)
 				{
-					ProjectData.SetProjectError(caughtException);
-					Exception ex = caughtException;
 					// The error is shown and not rethrown, so a failed print leaves the form open.
 					Interaction.MsgBox(ex.Message, MsgBoxStyle.OkOnly, null);
-					ProjectData.ClearProjectError();
 				}
 			}
 		}
