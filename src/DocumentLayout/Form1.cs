@@ -3,7 +3,6 @@ using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
@@ -499,7 +498,7 @@ namespace DocumentLayout
 		{
 			string strFileName = "input.xls";
 			// An empty result from Dir means the file is absent.
-			if (!(FileSystem.Dir(strFileName, FileAttribute.Normal) != ""))
+			if (FileSystem.Dir(strFileName, FileAttribute.Normal) == "")
 			{
 				Interaction.MsgBox("Excel file does not exist", MsgBoxStyle.OkOnly, "Main");
 			}
@@ -512,8 +511,7 @@ namespace DocumentLayout
                     UseShellExecute = true,
                     FileName = "input.xls"
                 };
-                System.Diagnostics.Process proc;
-                proc = System.Diagnostics.Process.Start(psi);
+                System.Diagnostics.Process.Start(psi);
             }
 			// Printing becomes available once the file has been opened or its absence has been
 			// reported, and the data is reloaded in both cases.
@@ -541,54 +539,54 @@ namespace DocumentLayout
 			try
 			{
 				using var connection = new System.Data.OleDb.OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0; " + "Data Source=input.xls;" + "Extended Properties=\"Excel 8.0;" + "HDR=YES;\"");
-				using var command = new System.Data.OleDb.OleDbDataAdapter("select * from [Sheet1$]", connection);
+				using var adapter = new System.Data.OleDb.OleDbDataAdapter("select * from [Sheet1$]", connection);
 
-				System.Data.DataSet dataTable = new System.Data.DataSet();
-				command.Fill(dataTable);
-				numberOfRecords = dataTable.Tables[0].Rows.Count;
+				System.Data.DataSet dataSet = new System.Data.DataSet();
+				adapter.Fill(dataSet);
+				numberOfRecords = dataSet.Tables[0].Rows.Count;
 				int count = 0;
 				studentName = new ArrayList();
 				teacherName = new ArrayList();
 				schoolName = new ArrayList();
 				schoolName2 = new ArrayList();
 				issueDate = new ArrayList();
-				for (int i = 0, loopTo = numberOfRecords; i < loopTo; i++)
+				for (int i = 0; i < numberOfRecords; i++)
 				{
 					// A row is kept when any of its first three cells has a value; rows with all
 					// three empty are skipped. Because of this, list positions follow the kept
 					// rows and not the sheet row numbers.
-					if (dataTable.Tables[0].Rows[i][0] != DBNull.Value || dataTable.Tables[0].Rows[i][1] != DBNull.Value || dataTable.Tables[0].Rows[i][2] != DBNull.Value)
+					if (dataSet.Tables[0].Rows[i][0] != DBNull.Value || dataSet.Tables[0].Rows[i][1] != DBNull.Value || dataSet.Tables[0].Rows[i][2] != DBNull.Value)
 					{
-						string str1 = (string)RuntimeHelpers.GetObjectValue(dataTable.Tables[0].Rows[i][0].ToString().Trim());
+						string rowStudentName = dataSet.Tables[0].Rows[i][0].ToString().Trim();
 						// Names measuring 210 mm or more at this point size are cut to the longest
 						// prefix that stays under 295 mm.
-						if (getWidth(str1, 28.5f) >= 210f)
+						if (getWidth(rowStudentName, 28.5f) >= 210f)
 						{
-							studentName.Add(getSubString(str1, 28.5f));
+							studentName.Add(getSubString(rowStudentName, 28.5f));
 						}
 						else
 						{
-							studentName.Add(str1);
+							studentName.Add(rowStudentName);
 						}
 
-						string str2 = (string)RuntimeHelpers.GetObjectValue(dataTable.Tables[0].Rows[i][1].ToString().Trim());
-						if (getWidth(str2, 18.5f) >= 210f)
+						string rowSchoolName = dataSet.Tables[0].Rows[i][1].ToString().Trim();
+						if (getWidth(rowSchoolName, 18.5f) >= 210f)
 						{
-							schoolName.Add(getSubString(str2, 18.5f));
+							schoolName.Add(getSubString(rowSchoolName, 18.5f));
 						}
 						else
 						{
-							schoolName.Add(str2);
+							schoolName.Add(rowSchoolName);
 						}
 
-						string str3 = (string)RuntimeHelpers.GetObjectValue(dataTable.Tables[0].Rows[i][2].ToString().Trim());
-						if (getWidth(str3, 18.5f) >= 210f)
+						string rowSchoolName2 = dataSet.Tables[0].Rows[i][2].ToString().Trim();
+						if (getWidth(rowSchoolName2, 18.5f) >= 210f)
 						{
-							schoolName2.Add(getSubString(str3, 18.5f));
+							schoolName2.Add(getSubString(rowSchoolName2, 18.5f));
 						}
 						else
 						{
-							schoolName2.Add(str3);
+							schoolName2.Add(rowSchoolName2);
 						}
 						count += 1;
 					}
@@ -596,7 +594,7 @@ namespace DocumentLayout
 				// From here on numberOfRecords is the number of kept rows, not the raw row count.
 				numberOfRecords = count;
 
-				dataTable.Dispose();
+				dataSet.Dispose();
 				connection.Close();
 				connection.Dispose();
 			}
@@ -872,7 +870,7 @@ namespace DocumentLayout
 		{
 			string tempString = string.Empty;
 			int len = 0;
-			for (int i = 0, loopTo = tString.Length - 1; i <= loopTo; i++)
+			for (int i = 0; i < tString.Length; i++)
 			{
 				string subChar = tString.Substring(i, 1);
 				int byteNum = Encoding.Default.GetByteCount(subChar);
@@ -893,7 +891,7 @@ namespace DocumentLayout
 		{
 			string tempString = string.Empty;
 			float width = 0.0f;
-			for (int i = 0, loopTo = tString.Length - 1; i <= loopTo; i++)
+			for (int i = 0; i < tString.Length; i++)
 			{
 				string subChar = tString.Substring(i, 1);
 				float charWidth = getWidth(subChar, fontSize);
@@ -912,11 +910,10 @@ namespace DocumentLayout
 
 		private int getLength(string tString)
 		{
-			string tempString = tString;
 			int len = 0;
-			for (int i = 0, loopTo = tempString.Length - 1; i <= loopTo; i++)
+			for (int i = 0; i < tString.Length; i++)
 			{
-				string subChar = tempString.Substring(i, 1);
+				string subChar = tString.Substring(i, 1);
 				int byteNum = Encoding.Default.GetByteCount(subChar);
 				len = len + byteNum;
 			}
@@ -941,9 +938,7 @@ namespace DocumentLayout
 	          using Font measureFont = new Font(fontFamily, fontSize, FontStyle.Bold, GraphicsUnit.Point);
 	          using StringFormat measureFormat = new StringFormat(StringFormatFlags.MeasureTrailingSpaces);
 	          System.Drawing.SizeF tSize = g.MeasureString(tString, measureFont, new System.Drawing.PointF(0, 0), measureFormat);
-				float result = tSize.Width;
-
-				return result;
+				return tSize.Width;
 			}
 		}
 	}
