@@ -275,23 +275,23 @@ namespace DocumentLayout
             string fontFamily = "標楷體";
 			// Text positions are fractions of the page bounds, so they follow any paper size. For
 			// a page 1100 units wide the horizontal centre is 1100 × 0.485 = 533.5.
-			float STUDENT_NAME_CENTER_X = System.Convert.ToSingle(e.PageBounds.Width * 0.485f);
-			float STUDENT_NAME_CENTER_Y = System.Convert.ToSingle((e.PageBounds.Height) * 0.422f);
-			float SCHOOL_NAME_CENTER_X = System.Convert.ToSingle(e.PageBounds.Width * 0.485f);
-			float SCHOOL_NAME_CENTER_Y = System.Convert.ToSingle((e.PageBounds.Height) * 0.672f);
-			float SCHOOL_NAME_CENTER_X2 = System.Convert.ToSingle(e.PageBounds.Width * 0.485f);
-			float SCHOOL_NAME_CENTER_Y2 = System.Convert.ToSingle((e.PageBounds.Height) * 0.713f);
+			float STUDENT_NAME_CENTER_X = e.PageBounds.Width * Common.printStudentNameChineseLayout_Left;
+			float STUDENT_NAME_CENTER_Y = e.PageBounds.Height * 0.422f;
+			float SCHOOL_NAME_CENTER_X = e.PageBounds.Width * Common.printSchoolNameChineseLayout_Left;
+			float SCHOOL_NAME_CENTER_Y = e.PageBounds.Height * 0.672f;
+			float SCHOOL_NAME_CENTER_X2 = e.PageBounds.Width * Common.printSchoolName2ChineseLayout_Left;
+			float SCHOOL_NAME_CENTER_Y2 = e.PageBounds.Height * 0.713f;
             // The Calibri layout uses the same fractions as the default one; only the font family
             // changes on the printed page.
             if (certificateLang == 1)
             {
               fontFamily = "Calibri";
-              STUDENT_NAME_CENTER_X = System.Convert.ToSingle(e.PageBounds.Width * 0.485f);
-							STUDENT_NAME_CENTER_Y = System.Convert.ToSingle((e.PageBounds.Height) * 0.422f);
-							SCHOOL_NAME_CENTER_X = System.Convert.ToSingle(e.PageBounds.Width * 0.485f);
-							SCHOOL_NAME_CENTER_Y = System.Convert.ToSingle((e.PageBounds.Height) * 0.672f);
-							SCHOOL_NAME_CENTER_X2 = System.Convert.ToSingle(e.PageBounds.Width * 0.485f);
-							SCHOOL_NAME_CENTER_Y2 = System.Convert.ToSingle((e.PageBounds.Height) * 0.713f);
+              STUDENT_NAME_CENTER_X = e.PageBounds.Width * Common.printStudentNameEnglishLayout_Left;
+							STUDENT_NAME_CENTER_Y = e.PageBounds.Height * 0.422f;
+							SCHOOL_NAME_CENTER_X = e.PageBounds.Width * Common.printSchoolNameEnglishLayout_Left;
+							SCHOOL_NAME_CENTER_Y = e.PageBounds.Height * 0.672f;
+							SCHOOL_NAME_CENTER_X2 = e.PageBounds.Width * Common.printSchoolName2EnglishLayout_Left;
+							SCHOOL_NAME_CENTER_Y2 = e.PageBounds.Height * 0.713f;
             }
 
 			using StringFormat centerFormat = new StringFormat { Alignment = StringAlignment.Center };
@@ -657,21 +657,21 @@ namespace DocumentLayout
 				using var g = System.Drawing.Graphics.FromImage(newImage);
 
 				string fontFamily = "標楷體";
-				float STUDENT_NAME_CENTER_X = (float)(certificateWidth * 0.485);
-				float STUDENT_NAME_CENTER_Y = System.Convert.ToSingle(certificateHeight * 0.42f);
-				float SCHOOL_NAME_CENTER_X = (float)(certificateWidth * 0.485);
-				float SCHOOL_NAME_CENTER_Y = System.Convert.ToSingle(certificateHeight * 0.665f);
-				float SCHOOL_NAME_CENTER_X2 = (float)(certificateWidth * 0.485);
-				float SCHOOL_NAME_CENTER_Y2 = System.Convert.ToSingle(certificateHeight * 0.715f);
+				float STUDENT_NAME_CENTER_X = certificateWidth * Common.displayStudentNameChineseLayout_Left;
+				float STUDENT_NAME_CENTER_Y = certificateHeight * Common.displayStudentNameChineseLayout_Top;
+				float SCHOOL_NAME_CENTER_X = certificateWidth * Common.displaySchoolNameChineseLayout_Left;
+				float SCHOOL_NAME_CENTER_Y = certificateHeight * Common.displaySchoolNameChineseLayout_Top;
+				float SCHOOL_NAME_CENTER_X2 = certificateWidth * Common.displaySchoolName2ChineseLayout_Left;
+				float SCHOOL_NAME_CENTER_Y2 = certificateHeight * Common.displaySchoolName2ChineseLayout_Top;
                 if (certificateLang == 1)
                 {
                   fontFamily = "Calibri";
-                  STUDENT_NAME_CENTER_X = (float)(certificateWidth * 0.485);
-									STUDENT_NAME_CENTER_Y = System.Convert.ToSingle(certificateHeight * 0.415f);
-									SCHOOL_NAME_CENTER_X = (float)(certificateWidth * 0.485);
-									SCHOOL_NAME_CENTER_Y = System.Convert.ToSingle(certificateHeight * 0.665f);
-									SCHOOL_NAME_CENTER_X2 = (float)(certificateWidth * 0.485);
-									SCHOOL_NAME_CENTER_Y2 = System.Convert.ToSingle(certificateHeight * 0.715f);
+                  STUDENT_NAME_CENTER_X = certificateWidth * Common.displayStudentNameEnglishLayout_Left;
+									STUDENT_NAME_CENTER_Y = certificateHeight * Common.displayStudentNameEnglishLayout_Top;
+									SCHOOL_NAME_CENTER_X = certificateWidth * Common.displaySchoolNameEnglishLayout_Left;
+									SCHOOL_NAME_CENTER_Y = certificateHeight * Common.displaySchoolNameEnglishLayout_Top;
+									SCHOOL_NAME_CENTER_X2 = certificateWidth * Common.displaySchoolName2EnglishLayout_Left;
+									SCHOOL_NAME_CENTER_Y2 = certificateHeight * Common.displaySchoolName2EnglishLayout_Top;
                 
                 }
 
