@@ -21,10 +21,6 @@ namespace System.Data.OleDb
 
 		internal string DataSource { get; private set; }
 
-		public void Close()
-		{
-		}
-
 		public void Dispose()
 		{
 		}

@@ -595,8 +595,6 @@ namespace DocumentLayout
 				numberOfRecords = count;
 
 				dataSet.Dispose();
-				connection.Close();
-				connection.Dispose();
 			}
 			catch (Exception ex)
 			{
